@@ -1,0 +1,6 @@
+namespace AlneDex.POT.Entities.Pot.BusinessTransactions
+{
+    public class InitPETManagementModelBusinessTransactionInput : InitPETManagementModelBusinessTransactionInputGenerated
+    {
+    }
+}
