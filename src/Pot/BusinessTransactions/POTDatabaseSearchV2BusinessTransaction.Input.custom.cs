@@ -1,5 +1,5 @@
-using Vortal.CommonLibrary.Common;
-using Vortal.CommonLibrary.Entities.Logging;
+using Fenlalio.CommonLibrary.Common;
+using Fenlalio.CommonLibrary.Entities.Logging;
  
 namespace AlneDex.POT.Entities.Pot.BusinessTransactions
 {

@@ -1,22 +1,22 @@
-using Vortal.CommonLibrary.Collections;
-using Vortal.CommonLibrary.Common;
-using Vortal.CommonLibrary.Entities;
-using Vortal.CommonLibrary.Entities.Attribution;
-using Vortal.CommonLibrary.Entities.Communications;
-using Vortal.CommonLibrary.Entities.Catalog;
-using Vortal.CommonLibrary.Entities.Security;
-using Vortal.CommonLibrary.Entities.Documents;
-using Vortal.CommonLibrary.Entities.Logging;
-using Vortal.CommonLibrary.Entities.Logging.BusinessTransactions;
-using Vortal.CommonLibrary.Entities.Suppliers;
-using Vortal.CommonLibrary.EntitiesBase;
-using Vortal.CommonLibrary.BusinessTransactions;
-using Vortal.CommonLibrary.Modeling;
-using Vortal.CommonLibrary.EntitiesBase.Diffs;
-using Vortal.CommonLibrary.BusinessRules;
-using Vortal.CommonLibrary.Services.Contracts.Logging;
-using Vortal.CommonLibrary.Services.Implementation.Logging;
-using Vortal.CommonLibrary.EntitiesBase.Helpers;
+using Fenlalio.CommonLibrary.Collections;
+using Fenlalio.CommonLibrary.Common;
+using Fenlalio.CommonLibrary.Entities;
+using Fenlalio.CommonLibrary.Entities.Attribution;
+using Fenlalio.CommonLibrary.Entities.Communications;
+using Fenlalio.CommonLibrary.Entities.Catalog;
+using Fenlalio.CommonLibrary.Entities.Security;
+using Fenlalio.CommonLibrary.Entities.Documents;
+using Fenlalio.CommonLibrary.Entities.Logging;
+using Fenlalio.CommonLibrary.Entities.Logging.BusinessTransactions;
+using Fenlalio.CommonLibrary.Entities.Suppliers;
+using Fenlalio.CommonLibrary.EntitiesBase;
+using Fenlalio.CommonLibrary.BusinessTransactions;
+using Fenlalio.CommonLibrary.Modeling;
+using Fenlalio.CommonLibrary.EntitiesBase.Diffs;
+using Fenlalio.CommonLibrary.BusinessRules;
+using Fenlalio.CommonLibrary.Services.Contracts.Logging;
+using Fenlalio.CommonLibrary.Services.Implementation.Logging;
+using Fenlalio.CommonLibrary.EntitiesBase.Helpers;
 
 namespace AlneDex.POT.Entities.Pot.BusinessTransactions
 {    
@@ -30,7 +30,7 @@ namespace AlneDex.POT.Entities.Pot.BusinessTransactions
 	
 	public partial class POTDatabaseSearchV2BusinessTransactionOuputGenerated: BusinessTransactionOutput
 	{
-		public Vortal.CommonLibrary.Collections.CustomList<POTSearchV2ForGridQueryResultSet> POTSearchResults
+		public Fenlalio.CommonLibrary.Collections.CustomList<POTSearchV2ForGridQueryResultSet> POTSearchResults
 		{
 			get;
 			set;

@@ -1,11 +1,11 @@
 using System;
-using Vortal.CommonLibrary.BusinessTransactions;
-using Vortal.CommonLibrary.SOA;
-using Vortal.CommonLibrary.Entities.Logging.BusinessTransactions;
-using Vortal.CommonLibrary.Services.Contracts.Configuration;
-using Vortal.CommonLibrary.Services.Contracts.Logging;
-using Vortal.CommonLibrary.Services.Implementation.Logging;
-using Vortal.CommonLibrary.EntitiesBase.Helpers;
+using Fenlalio.CommonLibrary.BusinessTransactions;
+using Fenlalio.CommonLibrary.SOA;
+using Fenlalio.CommonLibrary.Entities.Logging.BusinessTransactions;
+using Fenlalio.CommonLibrary.Services.Contracts.Configuration;
+using Fenlalio.CommonLibrary.Services.Contracts.Logging;
+using Fenlalio.CommonLibrary.Services.Implementation.Logging;
+using Fenlalio.CommonLibrary.EntitiesBase.Helpers;
 namespace AlneDex.POT.Entities.Pot.BusinessTransactions
 {
 	///	<summary>
@@ -58,9 +58,9 @@ namespace AlneDex.POT.Entities.Pot.BusinessTransactions
 					Output.ExceededMaxResults = potSearchV2ExportBT.Output.HasMoreEntities;
 				}
 			}
-			else if (Input.DatabaseName.Equals("VortalCA"))
+			else if (Input.DatabaseName.Equals("FenlalioCA"))
 			{
-				using (LoggingServiceClient proxy = new LoggingServiceClient("VortalCA.CommonLibrary.ILoggingService.NetTcp"))
+				using (LoggingServiceClient proxy = new LoggingServiceClient("FenlalioCA.CommonLibrary.ILoggingService.NetTcp"))
 				{
 					var requestMessage = new POTSearchV2ExportRequestMessage(this);
 					requestMessage.QueryParameters = LoggingServiceAdapter.Transform(this.Input.SearchParameters);

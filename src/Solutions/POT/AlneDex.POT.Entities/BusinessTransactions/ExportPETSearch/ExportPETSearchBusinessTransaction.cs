@@ -47,7 +47,7 @@ namespace AlneDex.POT.Entities.Pot.BusinessTransactions
 			}
 			else if (this.Input.DatabaseName.Equals("FenlalioCA"))
 			{
-				using (CommunicationsServiceClient communicationsClient = new CommunicationsServiceClient("FenlalioCA.CommonLibrary.ILoggingService.NetTcp"))
+				using (CommunicationsServiceClient communicationsClient = new CommunicationsServiceClient("FenlalioCA.CommonLibrary.ICommunicationsService.NetTcp"))
 				{
 		            var request = new PETSearchExportRequestMessage(this);
 					request.QueryParameters = CommunicationsServiceAdapter.Transform(this.Input.SearchParameters);
