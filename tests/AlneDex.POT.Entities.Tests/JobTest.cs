@@ -1,0 +1,69 @@
+using System;
+using System.Configuration;
+using System.IO;
+
+using Fenlalio.CommonLibrary.BusinessTransactions;
+using Fenlalio.CommonLibrary.Collections;
+using Fenlalio.CommonLibrary.Entities.Logging;
+using AlneDex.POT.Entities.Pot.BusinessTransactions;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace AlneDex.POT.Entities.Tests
+{
+    /// <summary>
+    /// What the tests share: the caller's part of a POT screen, which builds and runs the business transactions.
+    /// </summary>
+    public abstract class JobTest
+    {
+        protected static readonly string CommonDatabase = ConfigurationManager.AppSettings["CommonDataBaseName"];
+
+        protected readonly ApplicationInfo Application = new ApplicationInfo();
+
+        protected readonly SessionInfo Session = new SessionInfo { CompanyCode = "ALNEDEX", UserCode = "tester" };
+
+        protected readonly ProcessInfo Process = new ProcessInfo();
+
+        protected static BTLog NewLog(string reference, DateTime startDate)
+        {
+            return new BTLog { TSUniqueReference = reference, BTStartDate = startDate, CompanyCode = "C-" + reference, ResponsibleUserName = "U-" + reference };
+        }
+
+        protected PersistBTLogListBusinessTransaction PersistBTLogs(params BTLog[] logs)
+        {
+            PersistBTLogListBusinessTransaction persist = new PersistBTLogListBusinessTransaction(Application, Session, Process);
+            persist.Input = new PersistBTLogListBusinessTransactionInput { BTLogs = new CustomList<BTLog>() };
+            persist.Input.BTLogs.AddRange(logs);
+            persist.Execute();
+            return persist;
+        }
+
+        protected InitPOTDisplayModelBusinessTransactionOuput DisplayBTLog(string databaseName, long id)
+        {
+            InitPOTDisplayModelBusinessTransaction display = new InitPOTDisplayModelBusinessTransaction(Application, Session, Process);
+            display.Input = new InitPOTDisplayModelBusinessTransactionInput { DatabaseName = databaseName, Id = id };
+            display.Execute();
+            return display.Output;
+        }
+
+        /// <summary>
+        /// What the action writes to standard error, where the log and the event log write.
+        /// </summary>
+        protected static string StandardErrorOf(Action action)
+        {
+            TextWriter standardError = Console.Error;
+            StringWriter captured = new StringWriter();
+            Console.SetError(captured);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetError(standardError);
+            }
+            return captured.ToString();
+        }
+    }
+}
