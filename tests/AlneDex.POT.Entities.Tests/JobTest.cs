@@ -5,6 +5,7 @@ using System.IO;
 using Fenlalio.CommonLibrary.BusinessTransactions;
 using Fenlalio.CommonLibrary.Collections;
 using Fenlalio.CommonLibrary.Entities.Logging;
+using Fenlalio.CommonLibrary.Services.Contracts.Configuration;
 using AlneDex.POT.Entities.Pot.BusinessTransactions;
 using Xunit;
 
@@ -24,6 +25,26 @@ namespace AlneDex.POT.Entities.Tests
         protected readonly SessionInfo Session = new SessionInfo { CompanyCode = "ALNEDEX", UserCode = "tester" };
 
         protected readonly ProcessInfo Process = new ProcessInfo();
+
+        /// <summary>
+        /// The database of a branch: the common one, the FenlalioCA node, or a new node registered with the configuration
+        /// service, whose id names its endpoints.
+        /// </summary>
+        protected static string DatabaseOf(string branch)
+        {
+            if (branch != "node")
+            {
+                return branch == "common" ? CommonDatabase : branch;
+            }
+            string nodeId = "NODE-" + Guid.NewGuid().ToString("N");
+            ConfigurationServiceClient.Register(new NodeConfigurationDataContract
+            {
+                NodeUniqueId = nodeId,
+                CommonLoggingServiceEndpointName = nodeId + ".Logging",
+                CommonCommunicationsServiceEndpointName = nodeId + ".Communications"
+            });
+            return nodeId;
+        }
 
         protected static BTLog NewLog(string reference, DateTime startDate)
         {
