@@ -3,10 +3,7 @@ using System.Configuration;
 using System.IO;
 
 using Fenlalio.CommonLibrary.BusinessTransactions;
-using Fenlalio.CommonLibrary.Collections;
-using Fenlalio.CommonLibrary.Entities.Logging;
 using Fenlalio.CommonLibrary.Services.Contracts.Configuration;
-using AlneDex.POT.Entities.Pot.BusinessTransactions;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -44,28 +41,6 @@ namespace AlneDex.POT.Entities.Tests
                 CommonCommunicationsServiceEndpointName = nodeId + ".Communications"
             });
             return nodeId;
-        }
-
-        protected static BTLog NewLog(string reference, DateTime startDate)
-        {
-            return new BTLog { TSUniqueReference = reference, BTStartDate = startDate, CompanyCode = "C-" + reference, ResponsibleUserName = "U-" + reference };
-        }
-
-        protected PersistBTLogListBusinessTransaction PersistBTLogs(params BTLog[] logs)
-        {
-            PersistBTLogListBusinessTransaction persist = new PersistBTLogListBusinessTransaction(Application, Session, Process);
-            persist.Input = new PersistBTLogListBusinessTransactionInput { BTLogs = new CustomList<BTLog>() };
-            persist.Input.BTLogs.AddRange(logs);
-            persist.Execute();
-            return persist;
-        }
-
-        protected InitPOTDisplayModelBusinessTransactionOuput DisplayBTLog(string databaseName, long id)
-        {
-            InitPOTDisplayModelBusinessTransaction display = new InitPOTDisplayModelBusinessTransaction(Application, Session, Process);
-            display.Input = new InitPOTDisplayModelBusinessTransactionInput { DatabaseName = databaseName, Id = id };
-            display.Execute();
-            return display.Output;
         }
 
         /// <summary>
