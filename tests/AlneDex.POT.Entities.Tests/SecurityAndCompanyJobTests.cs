@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+
+using AlneDex.POT.Entities.Pot.BusinessTransactions;
+using AlneDex.Services.Community.Contracts.Companies;
+using AlneDex.Services.Community.Contracts.Vortalsecurity;
+using Xunit;
+
+namespace AlneDex.POT.Entities.Tests
+{
+    public class SecurityAndCompanyJobTests : JobTest
+    {
+        [Fact]
+        public void InitSecurityManagementModelOffersTheRegisteredMarketplaceDatabases()
+        {
+            MarketplaceConfigGetAllQueryResultSetDataContract marketplace = new MarketplaceConfigGetAllQueryResultSetDataContract();
+            VortalsecurityServiceClient.Register(marketplace);
+            InitSecurityManagementModelBusinessTransaction init = new InitSecurityManagementModelBusinessTransaction(Application, Session, Process);
+
+            init.Execute();
+
+            Assert.Same(marketplace, Assert.Single(init.Output.Databases));
+        }
+
+        [Fact]
+        public void CompanyServiceNamesTheKnownCompaniesAndLeavesOutUnknownCodes()
+        {
+            CompaniesServiceClient.Register("J12-C", "J12 Company");
+
+            List<KeyValuePair<string, string>> names = new CompanyService().GetCompanyNamesByCodes(new List<string> { "J12-C", "J12-unknown" });
+
+            Assert.Equal(new[] { new KeyValuePair<string, string>("J12-C", "J12 Company") }, names);
+        }
+    }
+}
