@@ -115,8 +115,6 @@ namespace AlneDex.Services.Community.Contracts.Users
 
     public class GetUserByUserCodeQueryResultSetDataContract
     {
-        public string UserCode { get; set; }
-
         public string DisplayName { get; set; }
     }
 
@@ -153,7 +151,6 @@ namespace AlneDex.Services.Community.Contracts.Users
             if (request.UserCode != null && DisplayNames.TryGetValue(request.UserCode, out string displayName))
             {
                 response.QueryResult = new GetUserByUserCodeQueryResultSetDataContract();
-                response.QueryResult.UserCode = request.UserCode;
                 response.QueryResult.DisplayName = displayName;
             }
             return response;
