@@ -1,6 +1,8 @@
 using System;
 using System.Configuration;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Loader;
 using System.Xml.Linq;
 
 using Fenlalio.CommonLibrary.Collections;
@@ -155,6 +157,47 @@ namespace AlneDex.POT.Entities.Tests
             Assert.True(persist.Output.Success);
             Assert.Equal(ConfigurationManager.ConnectionStrings["POT"].ConnectionString, PlatformExternalItem.Repository.Database.ConnectionString);
             Assert.Equal(pet.Id, DisplayPET(CommonDatabase, pet.UniqueIdentifier, null).PET.Id);
+        }
+
+        /// <summary>
+        /// A program whose configuration has no POT connection string: the library loads anew, so PersistPETList reads
+        /// its settings again, and the repository's database is kept.
+        /// </summary>
+        [Fact]
+        public void PersistPETListKeepsTheRepositoryDatabaseWhenThereIsNoPOTConnectionString()
+        {
+            PlatformExternalItem.Repository.Database = new SqlDatabase("Database=Existing");
+            PlatformExternalItem pet = NewPET("J5-" + Guid.NewGuid());
+            Configuration configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            string potConnectionString = configuration.ConnectionStrings.ConnectionStrings["POT"].ConnectionString;
+            configuration.ConnectionStrings.ConnectionStrings.Remove("POT");
+            SaveConnectionStrings(configuration);
+            AssemblyLoadContext program = new AssemblyLoadContext("NoPOTConnectionString", true);
+            try
+            {
+                Assembly library = program.LoadFromAssemblyPath(typeof(PersistPETListBusinessTransaction).Assembly.Location);
+                dynamic persist = Activator.CreateInstance(library.GetType(typeof(PersistPETListBusinessTransaction).FullName), Application, Session, Process);
+                persist.Input = (dynamic)Activator.CreateInstance(library.GetType(typeof(PersistPETListBusinessTransactionInput).FullName));
+                persist.Input.PETlist = new CustomList<PlatformExternalItem> { pet };
+
+                persist.Execute();
+
+                Assert.True(persist.Output.Success);
+                Assert.Equal("Database=Existing", PlatformExternalItem.Repository.Database.ConnectionString);
+                Assert.Equal(pet.Id, DisplayPET(CommonDatabase, pet.UniqueIdentifier, null).PET.Id);
+            }
+            finally
+            {
+                program.Unload();
+                configuration.ConnectionStrings.ConnectionStrings.Add(new ConnectionStringSettings("POT", potConnectionString));
+                SaveConnectionStrings(configuration);
+            }
+        }
+
+        private static void SaveConnectionStrings(Configuration configuration)
+        {
+            configuration.Save();
+            ConfigurationManager.RefreshSection("connectionStrings");
         }
 
         [Fact]

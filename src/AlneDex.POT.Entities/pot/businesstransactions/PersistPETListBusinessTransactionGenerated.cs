@@ -150,7 +150,7 @@ namespace AlneDex.POT.Entities.Pot.BusinessTransactions
 
         #region PersistDatabaseConnection
         //Connection string of the POT database
-        static string _POTConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["POT"].ConnectionString;
+        static string _POTConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["POT"]?.ConnectionString;
         #endregion
     }
 }
