@@ -1,28 +1,53 @@
 namespace AlneDex.POT.Entities.Pot.BusinessTransactions
 {
-    public abstract class InitPETManagementModelBusinessTransactionGenerated : Fenlalio.CommonLibrary.BusinessTransactions.BusinessTransaction
+    public class InitPETManagementModelBusinessTransaction : InitPETManagementModelBusinessTransactionGenerated
     {
-        public InitPETManagementModelBusinessTransactionGenerated(Fenlalio.CommonLibrary.BusinessTransactions.ApplicationInfo applicationInfo, Fenlalio.CommonLibrary.BusinessTransactions.SessionInfo sessionInfo, Fenlalio.CommonLibrary.BusinessTransactions.ProcessInfo processInfo)
-            : base("POT.Pot.InitPETManagementModel", applicationInfo, sessionInfo, processInfo, false)
+        public InitPETManagementModelBusinessTransaction(Fenlalio.CommonLibrary.BusinessTransactions.ApplicationInfo applicationInfo, Fenlalio.CommonLibrary.BusinessTransactions.SessionInfo sessionInfo, Fenlalio.CommonLibrary.BusinessTransactions.ProcessInfo processInfo)
+            : base(applicationInfo, sessionInfo, processInfo)
         {
             SetEventInfo();
         }
-        public InitPETManagementModelBusinessTransactionGenerated(string btName, Fenlalio.CommonLibrary.BusinessTransactions.ApplicationInfo applicationInfo, Fenlalio.CommonLibrary.BusinessTransactions.SessionInfo sessionInfo, Fenlalio.CommonLibrary.BusinessTransactions.ProcessInfo processInfo, bool isBillable)
+        public InitPETManagementModelBusinessTransaction(Fenlalio.CommonLibrary.BusinessTransactions.BusinessTransaction parent)
+            : base(parent.ApplicationInfo, parent.SessionInfo, parent.ProcessInfo)
+        {
+            SetEventInfo();
+        }
+        public InitPETManagementModelBusinessTransaction(string btName, Fenlalio.CommonLibrary.BusinessTransactions.ApplicationInfo applicationInfo, Fenlalio.CommonLibrary.BusinessTransactions.SessionInfo sessionInfo, Fenlalio.CommonLibrary.BusinessTransactions.ProcessInfo processInfo, bool isBillable)
             : base(btName, applicationInfo, sessionInfo, processInfo, isBillable)
         {
             SetEventInfo();
         }
-        /// <summary>
-        /// Input for InitPETManagementModelBusinessTransaction business transaction
-        /// </summary>
-        public InitPETManagementModelBusinessTransactionInput Input { get; set; }
-        /// <summary>
-        /// Output from InitPETManagementModelBusinessTransaction business transaction
-        /// </summary>
-        public InitPETManagementModelBusinessTransactionOuput Output { get; set; }
-        protected override void CreditQueueManagement()
+        protected override void ExecuteInternal()
         {
-            Fenlalio.CommonLibrary.EntitiesBase.Helpers.EventCreditManagementHelper.CreditEventAction(GetCreditParameterization(), GetCompanyCode(), GetUserCode(), Name + "Event", Name, string.IsNullOrWhiteSpace(CreditInfoDetail) ? UniqueId.ToString() : CreditInfoDetail);
+            Output = new InitPETManagementModelBusinessTransactionOuput();
+
+            Output.Databases = new Fenlalio.CommonLibrary.Collections.CustomList<string>();
+            Output.Databases.Add(System.Configuration.ConfigurationManager.AppSettings["CommonDataBaseName"]);
+            Output.Databases.Add("FenlalioCA");
+            using (var proxy = new Fenlalio.CommonLibrary.Services.Contracts.Configuration.ConfigurationServiceClient())
+            {
+                var request = new Fenlalio.CommonLibrary.Services.Contracts.Configuration.GetAllUniqueIdsRequestMessage(CurrentContext);
+                var response = proxy.GetAllUniqueIds(request);
+                if (response.QueryResult != null)
+                {
+                    foreach (var item in response.QueryResult.Items)
+                    {
+                        Output.Databases.Add(item.NodeUniqueId);
+                    }
+                }
+            }
+
+            Output.Companies = new Fenlalio.CommonLibrary.Collections.CustomList<AlneDex.Services.Community.Contracts.Companies.CompanySearchQueryQueryResultSetDataContract>();
+
+            Output.UserList = new Fenlalio.CommonLibrary.Collections.CustomList<AlneDex.Services.Community.Contracts.Users.UserSearchByNameQueryResultSetDataContract>();
+
+            Output.ResultTypes = Fenlalio.CommonLibrary.Helpers.LovHelper.LoadLov<Fenlalio.CommonLibrary.Entities.Logging.BTResultEnum>();
+
+            Output.EventTypes = Fenlalio.CommonLibrary.Helpers.LovHelper.LoadLov<Fenlalio.CommonLibrary.Entities.Communications.PETEventTypeEnum>();
+
+            Output.StartIndex = 1;
+
+            Output.EndIndex = Fenlalio.CommonLibrary.Common.CommonSettings.DefaultGridPageSize;
         }
     }
 }
