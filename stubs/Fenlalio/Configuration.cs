@@ -14,8 +14,6 @@ namespace Fenlalio.CommonLibrary.Services.Contracts.Configuration
         public string CommonLoggingServiceEndpointName { get; set; }
 
         public string CommonCommunicationsServiceEndpointName { get; set; }
-
-        public string FenlalioReceiverServiceEndpointName { get; set; }
     }
 
     public class GetAllUniqueIdsRequestMessage : RequestMessage

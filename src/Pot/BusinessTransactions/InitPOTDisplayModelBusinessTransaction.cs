@@ -59,7 +59,6 @@ namespace AlneDex.POT.Entities.Pot.BusinessTransactions
                     if (response.QueryResult != null)
                     {
                         endpointconfigurationname = response.QueryResult.CommonLoggingServiceEndpointName;
-                        var vortalcaloggingurl = response.QueryResult.FenlalioReceiverServiceEndpointName;
                     }
                 }
                 if (!string.IsNullOrEmpty(endpointconfigurationname))
@@ -78,15 +77,15 @@ namespace AlneDex.POT.Entities.Pot.BusinessTransactions
             }
             if (Output.BTLog != null)
             {
-                StringBuilder svalue = new StringBuilder();
-                using (StringWriter stringWriter = new StringWriter(svalue))
+                StringBuilder potContent = new StringBuilder();
+                using (StringWriter stringWriter = new StringWriter(potContent))
                 {
                     using (XmlWriter xmlWriter = XmlWriter.Create(stringWriter))
                     {
-                        ((BaseEntity)Output.BTLog).SerializeToXml(xmlWriter);
+                        Output.BTLog.SerializeToXml(xmlWriter);
                         xmlWriter.Flush();
                     }
-                    Output.POTContent = svalue.ToString();
+                    Output.POTContent = potContent.ToString();
                 }
             }
             else
@@ -104,42 +103,42 @@ namespace AlneDex.POT.Entities.Pot.BusinessTransactions
 
         private string GetCompanyName(string code)
         {
-            string svalue = code;
+            string companyName = code;
 
             using (var proxy = new CompaniesServiceClient())
             {
                 var request = new GetCompanyByCodeRequestMessage(CurrentContext);
-                request.Code = svalue;
+                request.Code = code;
 
                 var response = proxy.GetCompanyByCode(request);
 
                 if (response.QueryResult != null)
                 {
-                    svalue = response.QueryResult.Name;
+                    companyName = response.QueryResult.Name;
                 }
             }
 
-            return svalue;
+            return companyName;
         }
 
         private string GetUserName(string code)
         {
-            string svalue = code;
+            string userName = code;
 
             using (var proxy = new AlneDex.Services.Community.Contracts.Users.UsersServiceClient())
             {
                 var request = new AlneDex.Services.Community.Contracts.Users.GetUserByUserCodeRequestMessage(CurrentContext);
-                request.UserCode = svalue;
+                request.UserCode = code;
 
                 var response = proxy.GetUserByUserCode(request);
 
                 if (response.QueryResult != null)
                 {
-                    svalue = response.QueryResult.DisplayName;
+                    userName = response.QueryResult.DisplayName;
                 }
             }
 
-            return svalue;
+            return userName;
         }
     }
 }
