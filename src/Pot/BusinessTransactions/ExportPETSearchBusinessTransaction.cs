@@ -53,9 +53,9 @@ namespace AlneDex.POT.Entities.Pot.BusinessTransactions
 					request.QueryParameters = CommunicationsServiceAdapter.Transform(this.Input.SearchParameters);
 		            request.QueryParameters.StartIdx = 1;
 		            request.QueryParameters.EndIdx = int.MaxValue;
-		            var iwres = communicationsClient.PETSearchExport(request);
-		            this.Output.FileId = iwres.FileId;
-		            this.Output.ExceededMaxResults = iwres.HasMoreEntities;
+		            var response = communicationsClient.PETSearchExport(request);
+		            this.Output.FileId = response.FileId;
+		            this.Output.ExceededMaxResults = response.HasMoreEntities;
 		        }
 			}
 			else
@@ -82,9 +82,9 @@ namespace AlneDex.POT.Entities.Pot.BusinessTransactions
 						request.QueryParameters = CommunicationsServiceAdapter.Transform(this.Input.SearchParameters);
 						request.QueryParameters.StartIdx = 1;
 						request.QueryParameters.EndIdx = int.MaxValue;
-						var iwres = communicationsClient.PETSearchExport(request);
-						this.Output.FileId = iwres.FileId;
-						this.Output.ExceededMaxResults = iwres.HasMoreEntities;
+						var response = communicationsClient.PETSearchExport(request);
+						this.Output.FileId = response.FileId;
+						this.Output.ExceededMaxResults = response.HasMoreEntities;
 					}
 				}
 			}

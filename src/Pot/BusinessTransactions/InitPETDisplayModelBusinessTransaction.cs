@@ -36,16 +36,16 @@ namespace AlneDex.POT.Entities.Pot.BusinessTransactions
 			this.Output = new InitPETDisplayModelBusinessTransactionOuput();
             if (this.Input.DatabaseName.Equals(ConfigurationManager.AppSettings["CommonDataBaseName"]))
             {
-				using (Fenlalio.CommonLibrary.Entities.Communications.BusinessTransactions.PETFullDetailBusinessTransaction communicationsExport = new Fenlalio.CommonLibrary.Entities.Communications.BusinessTransactions.PETFullDetailBusinessTransaction(BusinessTransaction.CurrentContext))
+				using (Fenlalio.CommonLibrary.Entities.Communications.BusinessTransactions.PETFullDetailBusinessTransaction petFullDetail = new Fenlalio.CommonLibrary.Entities.Communications.BusinessTransactions.PETFullDetailBusinessTransaction(BusinessTransaction.CurrentContext))
 				{
-					communicationsExport.Input = new Fenlalio.CommonLibrary.Entities.Communications.BusinessTransactions.PETFullDetailBusinessTransactionInput();
-					communicationsExport.Input.UniqueIdentifier = this.Input.PETUniqueId;
-					communicationsExport.Input.PETId = this.Input.PETId;
-					communicationsExport.Input.IsPlatformExternalItem = this.Input.IsPlatformExternalItem ?? false;
-					communicationsExport.Execute();
-		            if (communicationsExport.Output.QueryResult != null)
+					petFullDetail.Input = new Fenlalio.CommonLibrary.Entities.Communications.BusinessTransactions.PETFullDetailBusinessTransactionInput();
+					petFullDetail.Input.UniqueIdentifier = this.Input.PETUniqueId;
+					petFullDetail.Input.PETId = this.Input.PETId;
+					petFullDetail.Input.IsPlatformExternalItem = this.Input.IsPlatformExternalItem ?? false;
+					petFullDetail.Execute();
+		            if (petFullDetail.Output.QueryResult != null)
 					{
-						this.Output.PET = CommunicationsServiceAdapter.Transform(communicationsExport.Output.QueryResult);
+						this.Output.PET = CommunicationsServiceAdapter.Transform(petFullDetail.Output.QueryResult);
 					}
 				}
             }
@@ -53,14 +53,14 @@ namespace AlneDex.POT.Entities.Pot.BusinessTransactions
             {
 				using (CommunicationsServiceClient communicationsClient = new CommunicationsServiceClient("FenlalioCA.CommonLibrary.ICommunicationsService.NetTcp"))
 				{
-		            var iwdrequest = new PETFullDetailRequestMessage(this);
-		            iwdrequest.UniqueIdentifier = this.Input.PETUniqueId;
-		            iwdrequest.PETId = this.Input.PETId;
-		            iwdrequest.IsPlatformExternalItem = this.Input.IsPlatformExternalItem ?? false;
-		            var iwdres = communicationsClient.PETFullDetail(iwdrequest);
-		            if (iwdres.QueryResult != null)
+		            var request = new PETFullDetailRequestMessage(this);
+		            request.UniqueIdentifier = this.Input.PETUniqueId;
+		            request.PETId = this.Input.PETId;
+		            request.IsPlatformExternalItem = this.Input.IsPlatformExternalItem ?? false;
+		            var response = communicationsClient.PETFullDetail(request);
+		            if (response.QueryResult != null)
 		            {
-			            this.Output.PET = iwdres.QueryResult;
+			            this.Output.PET = response.QueryResult;
 		            }
 		        }
 			}
@@ -84,14 +84,14 @@ namespace AlneDex.POT.Entities.Pot.BusinessTransactions
 				{
 					using (CommunicationsServiceClient communicationsClient = new CommunicationsServiceClient(communicationsEndpointName))
 					{
-						var iwdrequest = new PETFullDetailRequestMessage(this);
-						iwdrequest.UniqueIdentifier = this.Input.PETUniqueId;
-						iwdrequest.PETId = this.Input.PETId;
-						iwdrequest.IsPlatformExternalItem = this.Input.IsPlatformExternalItem ?? false;
-						var iwdres = communicationsClient.PETFullDetail(iwdrequest);
-						if (iwdres.QueryResult != null)
+						var request = new PETFullDetailRequestMessage(this);
+						request.UniqueIdentifier = this.Input.PETUniqueId;
+						request.PETId = this.Input.PETId;
+						request.IsPlatformExternalItem = this.Input.IsPlatformExternalItem ?? false;
+						var response = communicationsClient.PETFullDetail(request);
+						if (response.QueryResult != null)
 						{
-							this.Output.PET = iwdres.QueryResult;
+							this.Output.PET = response.QueryResult;
 						}
 					}
 				}

@@ -77,21 +77,21 @@ namespace AlneDex.POT.Entities.Pot.BusinessTransactions
 
         private CustomList<Fenlalio.CommonLibrary.Entities.Common.KeyValuePair> GetEventTypes()
         {
-            CustomList<Fenlalio.CommonLibrary.Entities.Common.KeyValuePair> svalue = new CustomList<Fenlalio.CommonLibrary.Entities.Common.KeyValuePair>();
+            CustomList<Fenlalio.CommonLibrary.Entities.Common.KeyValuePair> eventTypes = new CustomList<Fenlalio.CommonLibrary.Entities.Common.KeyValuePair>();
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(ConfigurationManager.AppSettings["EventTypeMappingFile"]);
             foreach (XmlElement item in doc.GetElementsByTagName("EventTypeMapping"))
             {
-                Fenlalio.CommonLibrary.Entities.Common.KeyValuePair keyvalue = new Fenlalio.CommonLibrary.Entities.Common.KeyValuePair();
-                keyvalue.Key = item.GetElementsByTagName("Number")[0].InnerText;
-                keyvalue.Value = item.GetElementsByTagName("Type")[0].InnerText;
-                if (!svalue.Exists(e => e.Key == keyvalue.Key))
+                Fenlalio.CommonLibrary.Entities.Common.KeyValuePair eventType = new Fenlalio.CommonLibrary.Entities.Common.KeyValuePair();
+                eventType.Key = item.GetElementsByTagName("Number")[0].InnerText;
+                eventType.Value = item.GetElementsByTagName("Type")[0].InnerText;
+                if (!eventTypes.Exists(e => e.Key == eventType.Key))
                 {
-                    svalue.Add(keyvalue);
+                    eventTypes.Add(eventType);
                 }
             }
-            return svalue;
+            return eventTypes;
         }
     }
 }

@@ -74,7 +74,7 @@ namespace AlneDex.POT.Entities.Pot.BusinessTransactions
 			}
 			else
 			{
-				String loggingServiceUrl = null;
+				String loggingServiceEndpointName = null;
 				using (var configurationClient = new ConfigurationServiceClient())
 				{
 					var requestMessage = new GetByUniqueIdRequestMessage(BusinessTransaction.CurrentContext);
@@ -82,13 +82,13 @@ namespace AlneDex.POT.Entities.Pot.BusinessTransactions
 					var responseMessage = configurationClient.GetByUniqueId(requestMessage);
 					if (responseMessage.QueryResult != null)
 					{
-						loggingServiceUrl = responseMessage.QueryResult.CommonLoggingServiceEndpointName;
+						loggingServiceEndpointName = responseMessage.QueryResult.CommonLoggingServiceEndpointName;
 					}
 				}
 
-				if (!String.IsNullOrEmpty(loggingServiceUrl))
+				if (!String.IsNullOrEmpty(loggingServiceEndpointName))
 				{
-					using (var proxy = new LoggingServiceClient(loggingServiceUrl))
+					using (var proxy = new LoggingServiceClient(loggingServiceEndpointName))
 					{						
 						var requestMessage = new POTSearchV2ExportRequestMessage(this);
 						requestMessage.QueryParameters = LoggingServiceAdapter.Transform(this.Input.SearchParameters);
