@@ -39,60 +39,60 @@ namespace AlneDex.POT.Example
             PlatformExternalItem.Repository.RunOn("Lisbon.Communications", () => PlatformExternalItem.Repository.Save(new[] { Pet("PET-LIS-1"), Pet("PET-LIS-2") }));
 
             BTLog local = Log("LOCAL-1");
-            PersistBTLogListBusinessTransaction j10 = new PersistBTLogListBusinessTransaction(Application, Session, Process);
-            j10.Input = new PersistBTLogListBusinessTransactionInput { BTLogs = new CustomList<BTLog> { local, Log("LOCAL-2") } };
-            j10.Execute();
-            Console.WriteLine("J10 PersistBTLogList: 2 local BT logs saved: " + j10.Output.Success);
+            PersistBTLogListBusinessTransaction persistBTLogs = new PersistBTLogListBusinessTransaction(Application, Session, Process);
+            persistBTLogs.Input = new PersistBTLogListBusinessTransactionInput { BTLogs = new CustomList<BTLog> { local, Log("LOCAL-2") } };
+            persistBTLogs.Execute();
+            Console.WriteLine("PersistBTLogList: 2 local BT logs saved: " + persistBTLogs.Output.Success);
 
-            PersistPETListBusinessTransaction j5 = new PersistPETListBusinessTransaction(Application, Session, Process);
-            j5.Input = new PersistPETListBusinessTransactionInput { PETlist = new CustomList<PlatformExternalItem> { Pet("PET-LOCAL-1") } };
-            j5.Execute();
-            Console.WriteLine("J5 PersistPETList: 1 local PET saved: " + j5.Output.Success);
+            PersistPETListBusinessTransaction persistPETs = new PersistPETListBusinessTransaction(Application, Session, Process);
+            persistPETs.Input = new PersistPETListBusinessTransactionInput { PETlist = new CustomList<PlatformExternalItem> { Pet("PET-LOCAL-1") } };
+            persistPETs.Execute();
+            Console.WriteLine("PersistPETList: 1 local PET saved: " + persistPETs.Output.Success);
 
-            InitPETManagementModelBusinessTransaction j1 = new InitPETManagementModelBusinessTransaction(Application, Session, Process);
-            j1.Execute();
-            Console.WriteLine("J1 InitPETManagementModel: databases " + string.Join(", ", j1.Output.Databases));
+            InitPETManagementModelBusinessTransaction petManagement = new InitPETManagementModelBusinessTransaction(Application, Session, Process);
+            petManagement.Execute();
+            Console.WriteLine("InitPETManagementModel: databases " + string.Join(", ", petManagement.Output.Databases));
 
-            PETDatabaseSearchBusinessTransaction j2 = new PETDatabaseSearchBusinessTransaction(Application, Session, Process);
-            j2.Input = new PETDatabaseSearchBusinessTransactionInput { DatabaseName = "Lisbon", SearchParameters = new PETSearchQueryParameters { StartIdx = 1, EndIdx = 20 } };
-            j2.Execute();
-            Console.WriteLine("J2 PETDatabaseSearch: " + j2.Output.PETSearchResults.Count + " PETs in Lisbon");
+            PETDatabaseSearchBusinessTransaction petSearch = new PETDatabaseSearchBusinessTransaction(Application, Session, Process);
+            petSearch.Input = new PETDatabaseSearchBusinessTransactionInput { DatabaseName = "Lisbon", SearchParameters = new PETSearchQueryParameters { StartIdx = 1, EndIdx = 20 } };
+            petSearch.Execute();
+            Console.WriteLine("PETDatabaseSearch: " + petSearch.Output.PETSearchResults.Count + " PETs in Lisbon");
 
-            InitPETDisplayModelBusinessTransaction j3 = new InitPETDisplayModelBusinessTransaction(Application, Session, Process);
-            j3.Input = new InitPETDisplayModelBusinessTransactionInput { DatabaseName = "FenlalioCA", PETUniqueId = "PET-FCA-1" };
-            j3.Execute();
-            Console.WriteLine("J3 InitPETDisplayModel: " + j3.Output.PET.UniqueIdentifier + " (" + j3.Output.PET.EventType + ") in FenlalioCA");
+            InitPETDisplayModelBusinessTransaction petDisplay = new InitPETDisplayModelBusinessTransaction(Application, Session, Process);
+            petDisplay.Input = new InitPETDisplayModelBusinessTransactionInput { DatabaseName = "FenlalioCA", PETUniqueId = "PET-FCA-1" };
+            petDisplay.Execute();
+            Console.WriteLine("InitPETDisplayModel: " + petDisplay.Output.PET.UniqueIdentifier + " (" + petDisplay.Output.PET.EventType + ") in FenlalioCA");
 
-            ExportPETSearchBusinessTransaction j4 = new ExportPETSearchBusinessTransaction(Application, Session, Process);
-            j4.Input = new ExportPETSearchBusinessTransactionInput { DatabaseName = common, SearchParameters = new PETSearchQueryParameters() };
-            j4.Execute();
-            Console.WriteLine("J4 ExportPETSearch: file " + j4.Output.FileId);
+            ExportPETSearchBusinessTransaction petExport = new ExportPETSearchBusinessTransaction(Application, Session, Process);
+            petExport.Input = new ExportPETSearchBusinessTransactionInput { DatabaseName = common, SearchParameters = new PETSearchQueryParameters() };
+            petExport.Execute();
+            Console.WriteLine("ExportPETSearch: file " + petExport.Output.FileId);
 
-            InitPOTManagementV2ModelBusinessTransaction j6 = new InitPOTManagementV2ModelBusinessTransaction(Application, Session, Process);
-            j6.Execute();
-            Console.WriteLine("J6 InitPOTManagementV2Model: " + j6.Output.EventTypes.Count + " event types, first " + j6.Output.EventTypes[0].Value);
+            InitPOTManagementV2ModelBusinessTransaction potManagement = new InitPOTManagementV2ModelBusinessTransaction(Application, Session, Process);
+            potManagement.Execute();
+            Console.WriteLine("InitPOTManagementV2Model: " + potManagement.Output.EventTypes.Count + " event types, first " + potManagement.Output.EventTypes[0].Value);
 
-            POTDatabaseSearchV2BusinessTransaction j7 = new POTDatabaseSearchV2BusinessTransaction(Application, Session, Process);
-            j7.Input = new POTDatabaseSearchV2BusinessTransactionInput { DatabaseName = "FenlalioCA", SearchParameters = new POTSearchV2ForGridQueryParameters { StartIdx = 1, EndIdx = 20 } };
-            j7.Execute();
-            Console.WriteLine("J7 POTDatabaseSearchV2: " + j7.Output.POTSearchResults.Count + " BT logs in FenlalioCA");
+            POTDatabaseSearchV2BusinessTransaction potSearch = new POTDatabaseSearchV2BusinessTransaction(Application, Session, Process);
+            potSearch.Input = new POTDatabaseSearchV2BusinessTransactionInput { DatabaseName = "FenlalioCA", SearchParameters = new POTSearchV2ForGridQueryParameters { StartIdx = 1, EndIdx = 20 } };
+            potSearch.Execute();
+            Console.WriteLine("POTDatabaseSearchV2: " + potSearch.Output.POTSearchResults.Count + " BT logs in FenlalioCA");
 
-            InitPOTDisplayModelBusinessTransaction j8 = new InitPOTDisplayModelBusinessTransaction(Application, Session, Process);
-            j8.Input = new InitPOTDisplayModelBusinessTransactionInput { DatabaseName = common, Id = local.Id };
-            j8.Execute();
-            Console.WriteLine("J8 InitPOTDisplayModel: " + j8.Output.ProviderName + " of " + j8.Output.CompanyName + " by " + j8.Output.UserName);
+            InitPOTDisplayModelBusinessTransaction potDisplay = new InitPOTDisplayModelBusinessTransaction(Application, Session, Process);
+            potDisplay.Input = new InitPOTDisplayModelBusinessTransactionInput { DatabaseName = common, Id = local.Id };
+            potDisplay.Execute();
+            Console.WriteLine("InitPOTDisplayModel: " + potDisplay.Output.ProviderName + " of " + potDisplay.Output.CompanyName + " by " + potDisplay.Output.UserName);
 
-            POTExportSearchV2BusinessTransaction j9 = new POTExportSearchV2BusinessTransaction(Application, Session, Process);
-            j9.Input = new POTExportSearchV2BusinessTransactionInput { DatabaseName = "Lisbon", SearchParameters = new POTSearchV2QueryParameters() };
-            j9.Execute();
-            Console.WriteLine("J9 POTExportSearchV2: file " + j9.Output.FileId);
+            POTExportSearchV2BusinessTransaction potExport = new POTExportSearchV2BusinessTransaction(Application, Session, Process);
+            potExport.Input = new POTExportSearchV2BusinessTransactionInput { DatabaseName = "Lisbon", SearchParameters = new POTSearchV2QueryParameters() };
+            potExport.Execute();
+            Console.WriteLine("POTExportSearchV2: file " + potExport.Output.FileId);
 
-            InitSecurityManagementModelBusinessTransaction j11 = new InitSecurityManagementModelBusinessTransaction(Application, Session, Process);
-            j11.Execute();
-            Console.WriteLine("J11 InitSecurityManagementModel: " + j11.Output.Databases.Count + " marketplace database");
+            InitSecurityManagementModelBusinessTransaction securityManagement = new InitSecurityManagementModelBusinessTransaction(Application, Session, Process);
+            securityManagement.Execute();
+            Console.WriteLine("InitSecurityManagementModel: " + securityManagement.Output.Databases.Count + " marketplace database");
 
-            List<KeyValuePair<string, string>> j12 = new CompanyService().GetCompanyNamesByCodes(new List<string> { "ACME", "NONE" });
-            Console.WriteLine("J12 CompanyService: " + string.Join(", ", j12));
+            List<KeyValuePair<string, string>> companyNames = new CompanyService().GetCompanyNamesByCodes(new List<string> { "ACME", "NONE" });
+            Console.WriteLine("CompanyService: " + string.Join(", ", companyNames));
         }
 
         private static BTLog Log(string reference)
