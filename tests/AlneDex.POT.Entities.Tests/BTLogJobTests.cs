@@ -124,14 +124,14 @@ namespace AlneDex.POT.Entities.Tests
         {
             string database = DatabaseOf(branch);
             int existing = SearchBTLogs(database, 1, int.MaxValue)?.Count ?? 0;
-            StoreBTLogs(database, NewLog("J7-3", new DateTime(2100, 1, 3)), NewLog("J7-1", new DateTime(2100, 1, 1)), NewLog("J7-2", new DateTime(2100, 1, 2)));
+            StoreBTLogs(database, NewLog("search-3", new DateTime(2100, 1, 3)), NewLog("search-1", new DateTime(2100, 1, 1)), NewLog("search-2", new DateTime(2100, 1, 2)));
 
             CustomList<POTSearchV2ForGridQueryResultSet> page = SearchBTLogs(database, existing + 1, existing + 2);
             CustomList<POTSearchV2ForGridQueryResultSet> last = SearchBTLogs(database, existing + 3, existing + 4);
 
-            Assert.Equal(new[] { "J7-1", "J7-2" }, page.Select(log => log.TSUniqueReference));
+            Assert.Equal(new[] { "search-1", "search-2" }, page.Select(log => log.TSUniqueReference));
             Assert.True(page.HasMoreEntities);
-            Assert.Equal("J7-3", Assert.Single(last).TSUniqueReference);
+            Assert.Equal("search-3", Assert.Single(last).TSUniqueReference);
             Assert.False(last.HasMoreEntities);
         }
 
@@ -142,7 +142,7 @@ namespace AlneDex.POT.Entities.Tests
         public void InitPOTDisplayModelGivesTheLogAsXmlWithItsCompanyUserAndProvider(string branch)
         {
             string database = DatabaseOf(branch);
-            BTLog log = NewLog("J8-" + Guid.NewGuid(), new DateTime(2026, 3, 4));
+            BTLog log = NewLog("display-" + Guid.NewGuid(), new DateTime(2026, 3, 4));
             StoreBTLogs(database, log);
             CompaniesServiceClient.Register(log.CompanyCode, "Company of " + log.TSUniqueReference);
             UsersServiceClient.Register(log.ResponsibleUserName, "User of " + log.TSUniqueReference);
@@ -160,7 +160,7 @@ namespace AlneDex.POT.Entities.Tests
         [Fact]
         public void InitPOTDisplayModelFallsBackToTheCodesAndGivesNoContentForAnUnknownLog()
         {
-            BTLog log = NewLog("J8-unregistered-" + Guid.NewGuid(), new DateTime(2026, 3, 5));
+            BTLog log = NewLog("display-unregistered-" + Guid.NewGuid(), new DateTime(2026, 3, 5));
             StoreBTLogs(CommonDatabase, log);
 
             InitPOTDisplayModelBusinessTransactionOuput output = DisplayBTLog(CommonDatabase, log.Id);
@@ -179,8 +179,8 @@ namespace AlneDex.POT.Entities.Tests
         public void POTExportSearchV2WritesEveryMatchingLogToTheFileItNames(string branch)
         {
             string database = DatabaseOf(branch);
-            BTLog first = NewLog("J9-" + Guid.NewGuid(), new DateTime(2026, 5, 1));
-            BTLog second = NewLog("J9-" + Guid.NewGuid(), new DateTime(2026, 5, 2));
+            BTLog first = NewLog("export-" + Guid.NewGuid(), new DateTime(2026, 5, 1));
+            BTLog second = NewLog("export-" + Guid.NewGuid(), new DateTime(2026, 5, 2));
             StoreBTLogs(database, first, second);
             POTExportSearchV2BusinessTransaction export = new POTExportSearchV2BusinessTransaction(Application, Session, Process);
             export.Input = new POTExportSearchV2BusinessTransactionInput { DatabaseName = database };
@@ -212,16 +212,16 @@ namespace AlneDex.POT.Entities.Tests
         [Fact]
         public void PersistBTLogListSavesTheLogsThatTheDisplayModelFindsByTheirIds()
         {
-            BTLog first = NewLog("J10-1", new DateTime(2026, 1, 1));
-            BTLog second = NewLog("J10-2", new DateTime(2026, 1, 2));
+            BTLog first = NewLog("persist-1", new DateTime(2026, 1, 1));
+            BTLog second = NewLog("persist-2", new DateTime(2026, 1, 2));
             CustomList<BTLog> logs = new CustomList<BTLog> { first, second };
 
             PersistBTLogListBusinessTransaction persist = PersistBTLogs(logs);
 
             Assert.True(persist.Output.Success);
             Assert.Null(persist.Input.BTLogs);
-            Assert.Equal("J10-1", DisplayBTLog(CommonDatabase, first.Id).BTLog.TSUniqueReference);
-            Assert.Equal("J10-2", DisplayBTLog(CommonDatabase, second.Id).BTLog.TSUniqueReference);
+            Assert.Equal("persist-1", DisplayBTLog(CommonDatabase, first.Id).BTLog.TSUniqueReference);
+            Assert.Equal("persist-2", DisplayBTLog(CommonDatabase, second.Id).BTLog.TSUniqueReference);
         }
 
         [Fact]
@@ -238,7 +238,7 @@ namespace AlneDex.POT.Entities.Tests
         {
             PersistBTLogListBusinessTransaction persist = null;
 
-            string log = StandardErrorOf(() => persist = PersistBTLogs(new CustomList<BTLog> { NewLog("J10-before-null", DateTime.Now), null }));
+            string log = StandardErrorOf(() => persist = PersistBTLogs(new CustomList<BTLog> { NewLog("persist-before-null", DateTime.Now), null }));
 
             Assert.False(persist.Output.Success);
             Assert.Contains("ERROR", log);

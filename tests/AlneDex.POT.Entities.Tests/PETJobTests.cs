@@ -87,14 +87,14 @@ namespace AlneDex.POT.Entities.Tests
         {
             string database = DatabaseOf(branch);
             int existing = SearchPETs(database, 1, int.MaxValue)?.Count ?? 0;
-            StorePETs(database, NewPET("J2-" + branch + "-1"), NewPET("J2-" + branch + "-2"), NewPET("J2-" + branch + "-3"));
+            StorePETs(database, NewPET("search-" + branch + "-1"), NewPET("search-" + branch + "-2"), NewPET("search-" + branch + "-3"));
 
             CustomList<PETSearchQueryResultSet> page = SearchPETs(database, existing + 1, existing + 2);
             CustomList<PETSearchQueryResultSet> last = SearchPETs(database, existing + 3, existing + 4);
 
-            Assert.Equal(new[] { "J2-" + branch + "-1", "J2-" + branch + "-2" }, page.Select(pet => pet.UniqueIdentifier));
+            Assert.Equal(new[] { "search-" + branch + "-1", "search-" + branch + "-2" }, page.Select(pet => pet.UniqueIdentifier));
             Assert.True(page.HasMoreEntities);
-            Assert.Equal("J2-" + branch + "-3", Assert.Single(last).UniqueIdentifier);
+            Assert.Equal("search-" + branch + "-3", Assert.Single(last).UniqueIdentifier);
             Assert.False(last.HasMoreEntities);
         }
 
@@ -105,8 +105,8 @@ namespace AlneDex.POT.Entities.Tests
         public void InitPETDisplayModelGivesThePETNamedByItsUniqueId(string branch)
         {
             string database = DatabaseOf(branch);
-            PlatformExternalItem pet = NewPET("J3-" + Guid.NewGuid());
-            StorePETs(database, NewPET("J3-other"), pet);
+            PlatformExternalItem pet = NewPET("display-" + Guid.NewGuid());
+            StorePETs(database, NewPET("display-other"), pet);
 
             InitPETDisplayModelBusinessTransactionOuput output = DisplayPET(database, pet.UniqueIdentifier, null);
 
@@ -117,10 +117,10 @@ namespace AlneDex.POT.Entities.Tests
         [Fact]
         public void InitPETDisplayModelGivesThePETNamedByItsId()
         {
-            PlatformExternalItem pet = NewPET("J3-by-id");
-            PersistPETs(NewPET("J3-other"), pet);
+            PlatformExternalItem pet = NewPET("display-by-id");
+            PersistPETs(NewPET("display-other"), pet);
 
-            Assert.Equal("J3-by-id", DisplayPET(CommonDatabase, null, pet.Id).PET.UniqueIdentifier);
+            Assert.Equal("display-by-id", DisplayPET(CommonDatabase, null, pet.Id).PET.UniqueIdentifier);
         }
 
         [Theory]
@@ -130,8 +130,8 @@ namespace AlneDex.POT.Entities.Tests
         public void ExportPETSearchWritesEveryMatchingPETToTheFileItNames(string branch)
         {
             string database = DatabaseOf(branch);
-            string first = "J4-" + Guid.NewGuid();
-            string second = "J4-" + Guid.NewGuid();
+            string first = "export-" + Guid.NewGuid();
+            string second = "export-" + Guid.NewGuid();
             StorePETs(database, NewPET(first), NewPET(second));
             ExportPETSearchBusinessTransaction export = new ExportPETSearchBusinessTransaction(Application, Session, Process);
             export.Input = new ExportPETSearchBusinessTransactionInput { DatabaseName = database };
@@ -150,7 +150,7 @@ namespace AlneDex.POT.Entities.Tests
         public void PersistPETListSavesIntoThePOTDatabase()
         {
             PlatformExternalItem.Repository.Database = new SqlDatabase("Database=Other");
-            PlatformExternalItem pet = NewPET("J5-" + Guid.NewGuid());
+            PlatformExternalItem pet = NewPET("persist-" + Guid.NewGuid());
 
             PersistPETListBusinessTransaction persist = PersistPETs(pet);
 
@@ -167,7 +167,7 @@ namespace AlneDex.POT.Entities.Tests
         public void PersistPETListKeepsTheRepositoryDatabaseWhenThereIsNoPOTConnectionString()
         {
             PlatformExternalItem.Repository.Database = new SqlDatabase("Database=Existing");
-            PlatformExternalItem pet = NewPET("J5-" + Guid.NewGuid());
+            PlatformExternalItem pet = NewPET("persist-" + Guid.NewGuid());
             Configuration configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             string potConnectionString = configuration.ConnectionStrings.ConnectionStrings["POT"].ConnectionString;
             configuration.ConnectionStrings.ConnectionStrings.Remove("POT");
@@ -205,7 +205,7 @@ namespace AlneDex.POT.Entities.Tests
         {
             PersistPETListBusinessTransaction persist = null;
 
-            string eventLog = StandardErrorOf(() => persist = PersistPETs(NewPET("J5-before-null"), null));
+            string eventLog = StandardErrorOf(() => persist = PersistPETs(NewPET("persist-before-null"), null));
 
             Assert.False(persist.Output.Success);
             Assert.Contains("PersistPETListBusinessTransaction", eventLog);
@@ -221,7 +221,7 @@ namespace AlneDex.POT.Entities.Tests
             export.Execute();
 
             Assert.Null(SearchPETs("NoSuchNode", 1, 10));
-            Assert.Null(DisplayPET("NoSuchNode", "J3-by-id", null).PET);
+            Assert.Null(DisplayPET("NoSuchNode", "display-by-id", null).PET);
             Assert.Null(export.Output.FileId);
         }
     }

@@ -24,11 +24,11 @@ namespace AlneDex.POT.Entities.Tests
         [Fact]
         public void CompanyServiceNamesTheKnownCompaniesAndLeavesOutUnknownCodes()
         {
-            CompaniesServiceClient.Register("J12-C", "J12 Company");
+            CompaniesServiceClient.Register("BRAVO", "Bravo Trading");
 
-            List<KeyValuePair<string, string>> names = new CompanyService().GetCompanyNamesByCodes(new List<string> { "J12-C", "J12-unknown" });
+            List<KeyValuePair<string, string>> names = new CompanyService().GetCompanyNamesByCodes(new List<string> { "BRAVO", "UNKNOWN" });
 
-            Assert.Equal(new[] { new KeyValuePair<string, string>("J12-C", "J12 Company") }, names);
+            Assert.Equal(new[] { new KeyValuePair<string, string>("BRAVO", "Bravo Trading") }, names);
         }
     }
 }
