@@ -16,7 +16,7 @@ using Xunit;
 
 namespace AlneDex.POT.Entities.Tests
 {
-    public class BTLogJobTests : JobTest
+    public class BTLogBusinessTransactionTests : BusinessTransactionTest
     {
         private static BTLog NewLog(string reference, DateTime startDate)
         {
@@ -196,7 +196,7 @@ namespace AlneDex.POT.Entities.Tests
         }
 
         [Fact]
-        public void BTLogJobsGiveNoResultsForADatabaseThatNoNodeHas()
+        public void BTLogBusinessTransactionsGiveNoResultsForADatabaseThatNoNodeHas()
         {
             POTExportSearchV2BusinessTransaction export = new POTExportSearchV2BusinessTransaction(Application, Session, Process);
             export.Input = new POTExportSearchV2BusinessTransactionInput { DatabaseName = "NoSuchNode" };

@@ -13,7 +13,7 @@ namespace AlneDex.POT.Entities.Tests
     /// <summary>
     /// What the tests share: the caller's part of a POT screen, which builds and runs the business transactions.
     /// </summary>
-    public abstract class JobTest
+    public abstract class BusinessTransactionTest
     {
         protected static readonly string CommonDatabase = ConfigurationManager.AppSettings["CommonDataBaseName"];
 

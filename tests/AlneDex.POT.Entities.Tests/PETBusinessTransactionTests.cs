@@ -16,7 +16,7 @@ using Xunit;
 
 namespace AlneDex.POT.Entities.Tests
 {
-    public class PETJobTests : JobTest
+    public class PETBusinessTransactionTests : BusinessTransactionTest
     {
         private static PlatformExternalItem NewPET(string uniqueIdentifier)
         {
@@ -212,7 +212,7 @@ namespace AlneDex.POT.Entities.Tests
         }
 
         [Fact]
-        public void PETJobsGiveNoResultsForADatabaseThatNoNodeHas()
+        public void PETBusinessTransactionsGiveNoResultsForADatabaseThatNoNodeHas()
         {
             ExportPETSearchBusinessTransaction export = new ExportPETSearchBusinessTransaction(Application, Session, Process);
             export.Input = new ExportPETSearchBusinessTransactionInput { DatabaseName = "NoSuchNode" };

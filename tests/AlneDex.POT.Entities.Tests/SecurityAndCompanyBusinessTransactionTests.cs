@@ -7,7 +7,7 @@ using Xunit;
 
 namespace AlneDex.POT.Entities.Tests
 {
-    public class SecurityAndCompanyJobTests : JobTest
+    public class SecurityAndCompanyBusinessTransactionTests : BusinessTransactionTest
     {
         [Fact]
         public void InitSecurityManagementModelOffersTheRegisteredMarketplaceDatabases()
